@@ -192,3 +192,96 @@ public class RoomTests {
 		Assert.Equal(new[] { "Title" }, p.Layouts);
 	}
 }
+
+/// <summary>The rules the puzzles rest on.</summary>
+public class PuzzleRuleTests {
+
+	[Fact]
+	public void WrongAnswers_ResetEachPuzzle() {
+		Player p = Player.In(1, 2, "item3Use plateTap");
+		p.Tap("room2_windmill3").Taps("wing1", 1).Taps("wing3", 3).Taps("wing2", 2).Taps("wing4", 4).Tap("room2detail5_button_ok");
+		Assert.False(Globals.flags["R2_WingPanelQuestClear"]);
+		Assert.Equal("room2detail5_wing30", p.Sprite("Room2Detail5/wing3"));
+		p.Taps("wing3", 3).Taps("wing1", 1).Taps("wing2", 2).Taps("wing4", 4).Tap("room2detail5_button_ok");
+		Assert.True(Globals.flags["R2_WingPanelQuestClear"]);
+
+		p = Player.In(1, 3, "item8Use_Cover");
+		p.Tap("room3_carpet", "room3detail6_carpet").Taps("panel1", 5).Tap("room3detail7_button_ok");
+		Assert.Equal("room3detail7_panel1", p.Sprite("Room3Detail7/panel1"));
+
+		p = Player.In(2, 5, "item5Use");
+		p.Tap("room5_quest_box2").Taps("number2", 2).Tap("room5detail5_button_ok");
+		Assert.Equal("room5detail5_number1", p.Sprite("Room5Detail5/number2"));
+
+		p = Player.In(3, 6, "storyEvent3 item13Use item9Use");
+		p.Tap("room6_quest_box2").Taps("number1", 3).Tap("room6detail5_button_ok");
+		Assert.Equal("room6detail5_number0", p.Sprite("Room6Detail5/number1"));
+		p.Tap("arrow_back", "room6_quest_panel2", "buton3", "buton12", "room6detail7_button_ok");
+		Assert.Equal("room6detail7_buton31", p.Sprite("Room6Detail7/quest/buton3"));
+		Assert.False(Globals.flags["R6_PanelQuestClear"]);
+
+		p = Player.In(3, 7, "storyEvent4");
+		p.Tap("room7_picture_frame", "room7detail3_quest_panel1").Taps("number1", 5).Tap("room7detail4_button_ok");
+		Assert.Equal("room7detail4_number0", p.Sprite("Room7Detail4/number1"));
+		Assert.False(Globals.flags["R7_PanelQuestClear"]);
+	}
+
+	[Fact]
+	public void Dials_WrapAround() {
+		Player p = Player.In(1, 2, "item3Use plateTap");
+		p.Tap("room2_windmill3").Taps("wing2", 5);
+		Assert.Equal("room2detail5_wing20", p.Sprite("Room2Detail5/wing2"));
+		p = Player.In(1, 3, "item8Use_Cover");
+		p.Tap("room3_carpet", "room3detail6_carpet").Taps("panel1", 7);
+		Assert.Equal("room3detail7_panel1", p.Sprite("Room3Detail7/panel1"));
+		p = Player.In(2, 5, "item5Use");
+		p.Tap("room5_quest_box2").Taps("number1", 6);
+		Assert.Equal("room5detail5_number1", p.Sprite("Room5Detail5/number1"));
+		p = Player.In(3, 6, "storyEvent3 item13Use");
+		p.Tap("room6_quest_box2").Taps("number1", 10);
+		Assert.Equal("room6detail5_number0", p.Sprite("Room6Detail5/number1"));
+		p = Player.In(3, 7, "storyEvent4");
+		p.Tap("room7_picture_frame", "room7detail3_quest_panel1").Taps("number4", 10);
+		Assert.Equal("room7detail4_number0", p.Sprite("Room7Detail4/number4"));
+	}
+
+	[Fact]
+	public void LockedPuzzles_IgnoreTapsUntilTheirItem() {
+		Player p = Player.In(3, 6, "storyEvent3");
+		p.Tap("room6_quest_panel1", "buton1");
+		Assert.Equal("ボタンが反応しません…@ charlotte_naki", p.Message);
+		Assert.Equal("room6detail7_buton11", p.Sprite("Room6Detail7/quest/buton1"));
+		p = Player.In(2, 5);
+		p.Tap("room5_quest_box1");
+		Assert.False(p.Shown("Room5Detail5/number3"));
+		p.Tap("number1");
+		Assert.Equal("room5detail5_number1", p.Sprite("Room5Detail5/number1"));
+		p = Player.In(3, 7, "storyEvent4 item3Use_Box", 8);
+		p.Tap("room7_quest_paper1").Select(8).Tap("panel1");
+		Assert.Equal("room7detail2_panel10", p.Sprite("Room7Detail2/panel1"));
+	}
+
+	[Fact]
+	public void BambooGrid_ClearsOnTheRightPatternWithoutOK_AndOnlyThen() {
+		Player p = Player.In(3, 7, "storyEvent4 item3Use_Box", 12);
+		p.Tap("room7_quest_paper1").Select(12).Tap("panel1", "panel2", "panel3", "panel4", "panel5", "panel6");
+		Assert.False(Globals.flags["R7_BambooQuestClear"]);
+		p.Tap("panel2");
+		Assert.True(Globals.flags["R7_BambooQuestClear"]);
+		Assert.DoesNotContain(12, Globals.itemBag);
+	}
+
+	[Fact]
+	public void AxeCuts_OnlyTheFifthStartsTheFade() {
+		Player p = Player.In(3, 7, "storyEvent4 item3Use_Box", 16);
+		p.Select(16).Tap("room7_bamboo11").Done().Tap("room7_bamboo21").Done().Tap("room7_bamboo31").Done().Tap("room7_bamboo41").Done();
+		p.host.Wait(2);
+		Assert.True(p.Shown("Room7/bamboo"));
+		Assert.Equal("やったわ！@ charlotte_warai", p.Tap("room7_bamboo51").Message);
+		p.host.Wait(0.75f);
+		Assert.InRange(p.Object("Room7/bamboo/room7_bamboo").GetComponent<UISprite>().alpha, 0.01f, 0.99f);
+		p.host.Wait(0.75f);
+		Assert.False(p.Shown("Room7/bamboo"));
+		Assert.Equal(10, Globals.count["parcentage"]);
+	}
+}
