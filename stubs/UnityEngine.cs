@@ -74,7 +74,6 @@ namespace UnityEngine {
 		}
 
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.GetEnumerator(); }
 
 		/// <summary>Finds a descendant by a path of child names such as "a/b/c"; null when absent.</summary>
@@ -91,7 +90,6 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public static class Debug {
@@ -126,7 +124,6 @@ namespace UnityEngine {
 			}
 		}
 
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void SetInt(string key, int value) { Values[key] = value.ToString(); }
 		public static int GetInt(string key, int defaultValue = 0) {
 			string value;
