@@ -78,11 +78,10 @@ public class HintList {
 		}
 	}
 
+	/// <summary>
+	/// ヒント画面と同じ広告配置
+	/// </summary>
 	public static void SetAdPosition() {
-		AdManager adManager = AdManager.GetInstance();
-
-		adManager.HideAll();
-		adManager.ShowSelect("DornetroBannerAd");
-		adManager.Get("DornetroBannerAd").Move(0, -504);
+		Hint.SetAdPosition();
 	}
 }

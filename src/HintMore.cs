@@ -27,12 +27,10 @@ public class HintMore {
 		ImageUtils.ChangeSprite(GO["hint_more_text"], "hint_more_" + HintList.hintNumber);
 	}
 
+	/// <summary>
+	/// ヒント画面と同じ広告配置
+	/// </summary>
 	public static void SetAdPosition() {
-		AdManager adManager = AdManager.GetInstance();
-
-		adManager.HideAll();
-		adManager.ShowSelect("IMobileIconAd_bottom", "DornetroBannerAd");
-		adManager.Get("IMobileIconAd_bottom").Move(0, -362);
-		adManager.Get("DornetroBannerAd").Move(0, -504);
+		Hint.SetAdPosition();
 	}
 }
