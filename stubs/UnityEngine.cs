@@ -53,8 +53,8 @@ namespace UnityEngine {
 		/// <summary>Calls the method of that name, public or not, on every component that has one.</summary>
 		public void SendMessage(string methodName) {
 			foreach (Component component in components.ToArray()) {
-				MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-				if (method != null) method.Invoke(method.IsStatic ? null : component, null);
+				MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+				if (method != null) method.Invoke(component, null);
 			}
 		}
 	}
