@@ -124,10 +124,8 @@ public class Room3 : MonoBehaviour {
 			}
 			else{
 				GameScript.SetDetailModeArrow();
-				// The flag is set but ChangeImagesByFlag is not called here, unlike the
-				// answer_after path, so the room sprites keep the old state until something else
-				// refreshes them.
 				Globals.flags["basketOpen"] = true;
+				ChangeImagesByFlag();
 				detailLayout6.SetActive(false);
 				detailLayout8.SetActive(true);
 			}

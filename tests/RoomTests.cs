@@ -92,7 +92,11 @@ public class RoomTests {
 		p.Tap("room3_carpet", "room3detail6_carpet").Select(8).Tap("room3detail7_cover").Done();
 		p.Taps("panel1", 5).Taps("panel2", 2).Taps("panel3", 6).Tap("room3detail7_button_ok");
 		Assert.Equal("正解みたいです♪@ charlotte_warai", p.Message);
-		p.Done().Tap("answer_after", "room3detail8_button1").Done().Tap("arrow_back");
+		p.Done().Tap("arrow_back", "room3_carpet", "room3detail6_carpet", "arrow_back");
+		Assert.True(p.Shown("Room3/room3_basket5"));
+		p.Tap("room3_carpet");
+		Assert.False(p.Shown("Room3Detail6/room3detail6_quest3"));
+		p.Tap("room3detail6_carpet", "room3detail8_button1").Done().Tap("arrow_back");
 		Assert.True(Globals.flags["buttonPush"]);
 		Assert.True(p.Shown("Room3/room3_basket5"));
 		Assert.Equal(20, Globals.count["parcentage"]);
