@@ -355,14 +355,19 @@ public class GameScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// 進行度を2桁で。オープニング中（parcentageImageOff）は隠す。
+	/// 進行度を2桁で、100は3桁で。オープニング中（parcentageImageOff）は隠す。
 	/// </summary>
 	public static void ParcentageImage() {
 		if (Globals.flags["parcentageImageOff"]) {
 			ObjectMoveOut(GO["parcentage"]);
 		} else {
 			ObjectMoveIn(GO["parcentage"]);
-			ImageUtils.SetImageNumbers(Globals.count["parcentage"], new Transform[] { GO["parcentage_number1"].transform, GO["parcentage_number2"].transform });
+			if (Globals.count["parcentage"] >= 100) {
+				ObjectMoveIn(GO["parcentage_number0"]);
+			} else {
+				ObjectMoveOut(GO["parcentage_number0"]);
+			}
+			ImageUtils.SetImageNumbers(Globals.count["parcentage"], new Transform[] { GO["parcentage_number0"].transform, GO["parcentage_number1"].transform, GO["parcentage_number2"].transform });
 		}
 	}
 

@@ -41,15 +41,17 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Progress_HiddenInTheOpening_ShownAfterTheTutorial_InTwoDigits() {
+	public void Progress_HiddenInTheOpening_ShownAfterTheTutorial_InTwoDigits_AndThreeAt100() {
 		Player p = new Player().Tap("title_start");
 		Assert.False(p.Shown("Game/parcentage"));
 		p.Done().Tap("tutorial");
 		Assert.True(p.Shown("Game/parcentage/parcentage_number2"));
-		Globals.count["parcentage"] = 9;
+		Assert.False(p.Shown("Game/parcentage/parcentage_number0"));
+		Globals.count["parcentage"] = 98;
 		GameScript.GetItem(2);
 		p.Tap("room1_drum1").Select(2).Tap("room1detail1_drum_hole1");
-		Assert.Equal(new[] { "1", "1" }, new[] { p.Sprite("Game/parcentage/parcentage_number1"), p.Sprite("Game/parcentage/parcentage_number2") });
+		Assert.True(p.Shown("Game/parcentage/parcentage_number0"));
+		Assert.Equal(new[] { "1", "0", "0" }, new[] { p.Sprite("Game/parcentage/parcentage_number0"), p.Sprite("Game/parcentage/parcentage_number1"), p.Sprite("Game/parcentage/parcentage_number2") });
 	}
 
 	[Fact]
