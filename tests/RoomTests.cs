@@ -100,6 +100,11 @@ public class RoomTests {
 		Assert.True(Globals.flags["buttonPush"]);
 		Assert.True(p.Shown("Room3/room3_basket5"));
 		Assert.Equal(20, Globals.count["parcentage"]);
+
+		p = Player.In(1, 3, "item8Use_Cover");
+		p.Tap("room3_carpet", "room3detail6_carpet").Taps("panel1", 5).Taps("panel2", 2).Taps("panel3", 6).Tap("room3detail7_button_ok").Done();
+		p.Tap("answer_after", "arrow_back");
+		Assert.True(p.Shown("Room3/room3_basket5"));
 	}
 
 	[Fact]
