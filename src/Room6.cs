@@ -276,7 +276,7 @@ public class Room6 : MonoBehaviour {
 				GameScript.ObjectMoveOut(GO["room6_quest_panel3"]);
 			} else {
 				GameScript.ObjectMoveOut(GO["room6_quest_panel2"]);
-				GameScript.ObjectMoveOut(GO["room6_quest_panel3"]);
+				GameScript.ObjectMoveIn(GO["room6_quest_panel3"]);
 			}
 		}
 

@@ -168,6 +168,7 @@ public class RoomTests {
 		Assert.False(Control.subLayouts["Room6Detail7"].activeSelf);
 		Assert.True(p.Shown("Game/arrow_back"));
 		Assert.Equal(1f, p.Object("Room6Detail7/quest/buton3").GetComponent<UISprite>().alpha);
+		Assert.True(p.Shown("Room6/room6_quest_panel3"));
 		p.Tap("room6_fusuma1", "room6_fusuma2");
 		Assert.Equal(7, Globals.nowRoom);
 		Assert.Equal("まさか私の考えた謎を解かれてしまうとは…@ kyouka_naki", p.Message);
