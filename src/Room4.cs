@@ -427,7 +427,7 @@ public class Room4 : MonoBehaviour {
 	/// </summary>
 	public static void OnClickDetail_HammerUse_Brazier()
 	{
-		if(Globals.selectedItem == 1)
+		if(Globals.selectedItem == 1 && !Globals.flags["item1Use_Brazier"])
 		{
 			if(Globals.flags["item1Use_Vase"])
 				GameScript.LostItem(1);
