@@ -412,8 +412,13 @@ public class Room7 : MonoBehaviour
 			}
 			Globals.flags ["item16Use_1"] = true;
 			ChangeImagesByFlag ();
-			Sound.PlaySE ("Sound/sword", 1, 1.0f);
-			GameScript.StartEventMode (new string[]{ "text えいっ！！@ charlotte_warai" });
+			if (Globals.count ["axUse"] == 5) {
+				Sound.PlaySE ("Sound/special", 1, 1.0f);
+				GameScript.StartEventMode (new string[]{ "text やったわ！@ charlotte_warai" });
+			} else {
+				Sound.PlaySE ("Sound/sword", 1, 1.0f);
+				GameScript.StartEventMode (new string[]{ "text えいっ！！@ charlotte_warai" });
+			}
 		}
 		//それ以外
 		else {
