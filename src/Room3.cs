@@ -99,7 +99,7 @@ public class Room3 : MonoBehaviour {
 		ClickEvent.SetOnClickEvent(GO["room3_chest_door_right"], () => {
 			// The right chest door stays locked until item 10 has been used on it; the first tap
 			// tries the key, and only later taps open the close-up.
-			if(!(bool)Globals.flags["item10Use"]){
+			if(!Globals.flags["item10Use"]){
 				OnClickDetail_KeyUse();
 			}
 			else{
@@ -117,7 +117,7 @@ public class Room3 : MonoBehaviour {
 		// Before the puzzle is solved, the carpet close-up leads to the puzzle view; after it is
 		// solved, it goes straight to the opened view and sets basketOpen on the way.
 		ClickEvent.SetOnClickEvent(GO_detail6["room3detail6_carpet"], () => {
-			if(!(bool)Globals.flags["R3_PanelQuestClear"]){
+			if(!Globals.flags["R3_PanelQuestClear"]){
 				GameScript.SetDetailModeArrow();
 				detailLayout6.SetActive(false);
 				detailLayout7.SetActive(true);
@@ -140,13 +140,13 @@ public class Room3 : MonoBehaviour {
 			ClickEvent.SetOnClickEvent(GO_detail7["panel" + i], () => {
 				// Panel and OK taps do nothing once the puzzle is solved, so the solved panels 6,
 				// 3, 7 cannot be changed.
-				if(!(bool)Globals.flags["R3_PanelQuestClear"]){
+				if(!Globals.flags["R3_PanelQuestClear"]){
 					R3_PanelQuestClickPanel(i_copy3);
 				}
 			});
 		}
 		ClickEvent.SetOnClickEvent(GO_detail7["room3detail7_button_ok"], () => {
-			if(!(bool)Globals.flags["R3_PanelQuestClear"]){
+			if(!Globals.flags["R3_PanelQuestClear"]){
 				R3_PanelQuestClearJudge();
 			}
 		});
@@ -164,7 +164,7 @@ public class Room3 : MonoBehaviour {
 		ClickEvent.SetOnClickEvent(GO_detail1["room3detail1_hole"], ()=>{
 			// The hole only comments after the hammer (item 1) has been taken; before that the tap
 			// does nothing.
-			if(!(bool)Globals.flags["item1Get"]){ return; }
+			if(!Globals.flags["item1Get"]){ return; }
 			GameScript.StartEventMode(
 				"text どんな意味だろう…@ charlotte_komari"
 				);
@@ -230,7 +230,7 @@ public class Room3 : MonoBehaviour {
 	 */
 	public static void ChangeImagesByFlag(){
 		// ヒントコイン
-		if(! (bool)Globals.coinFlags["hintCoin3Get"]){
+		if(!Globals.coinFlags["hintCoin3Get"]){
 			// Coins are hidden by moving them far off screen to x 1500 instead of deactivating
 			// them, so their click handlers stay attached.
 			GO_detail4["hint_coin3"].transform.localPosition = new Vector3(65, 155, 0);
@@ -238,13 +238,13 @@ public class Room3 : MonoBehaviour {
 		else{
 			GO_detail4["hint_coin3"].transform.localPosition = new Vector3(1500, 0, 0);
 		}
-		if(! (bool)Globals.coinFlags["hintCoin4Get"]){
+		if(!Globals.coinFlags["hintCoin4Get"]){
 			GO_detail4["hint_coin4"].transform.localPosition = new Vector3(-120, -225, 0);
 		}
 		else{
 			GO_detail4["hint_coin4"].transform.localPosition = new Vector3(1500, 0, 0);
 		}
-		if(! (bool)Globals.coinFlags["hintCoin5Get"]){
+		if(!Globals.coinFlags["hintCoin5Get"]){
 			GO_detail1["hint_coin5"].transform.localPosition = new Vector3(5, 330, 0);
 		}
 		else{
@@ -254,7 +254,7 @@ public class Room3 : MonoBehaviour {
 		// メインメニュー
 		
 		// 金魚の餌
-		if(! (bool)Globals.flags["item4Get"]){
+		if(!Globals.flags["item4Get"]){
 			GameScript.ObjectMoveIn(GO["room3_fish_bait"]);
 		}
 		else{
@@ -270,7 +270,7 @@ public class Room3 : MonoBehaviour {
 		GameScript.ObjectMoveOut(GO["room3_vase_right2"]);
 		
 		// 戸棚の隙間
-		if(! (bool)Globals.flags["item8Use_Scar_3"]){
+		if(!Globals.flags["item8Use_Scar_3"]){
 			GameScript.ObjectMoveIn(GO["room3_scar1"]);
 			GameScript.ObjectMoveOut(GO["room3_scar2"]);
 		}
@@ -280,7 +280,7 @@ public class Room3 : MonoBehaviour {
 		}
 		
 		// 戸棚
-		if(! (bool)Globals.flags["item8Use_Cover"]){
+		if(!Globals.flags["item8Use_Cover"]){
 			GameScript.ObjectMoveIn(GO["room3_basket1"]);
 			GameScript.ObjectMoveOut(GO["room3_basket2"]);
 			GameScript.ObjectMoveOut(GO["room3_basket3"]);
@@ -290,14 +290,14 @@ public class Room3 : MonoBehaviour {
 		else{
 			GameScript.ObjectMoveOut(GO["room3_basket1"]);
 			GameScript.ObjectMoveOut(GO["room3_basket2"]);
-			if(! (bool)Globals.flags["R3_PanelQuestClear"]){
+			if(!Globals.flags["R3_PanelQuestClear"]){
 				GameScript.ObjectMoveIn(GO["room3_basket3"]);
 				GameScript.ObjectMoveOut(GO["room3_basket4"]);
 				GameScript.ObjectMoveOut(GO["room3_basket5"]);
 			}
 			else{
 				GameScript.ObjectMoveOut(GO["room3_basket3"]);
-				if(! (bool)Globals.flags["basketOpen"]){
+				if(!Globals.flags["basketOpen"]){
 					GameScript.ObjectMoveIn(GO["room3_basket4"]);
 					GameScript.ObjectMoveOut(GO["room3_basket5"]);
 				}
@@ -310,7 +310,7 @@ public class Room3 : MonoBehaviour {
 		
 		/* ここから詳細図 */
 		// 掛け軸
-		if(! (bool)Globals.flags["scrollTap"]){
+		if(!Globals.flags["scrollTap"]){
 			GameScript.ObjectMoveIn(GO_detail1["room3detail1_scroll1"]);
 			GameScript.ObjectMoveOut(GO_detail1["room3detail1_scroll2"]);
 			GameScript.ObjectMoveIn(GO_detail1["room3detail1_hammer"]);
@@ -318,7 +318,7 @@ public class Room3 : MonoBehaviour {
 		else{
 			GameScript.ObjectMoveOut(GO_detail1["room3detail1_scroll1"]);
 			GameScript.ObjectMoveIn(GO_detail1["room3detail1_scroll2"]);
-			if(! (bool)Globals.flags["item1Get"]){
+			if(!Globals.flags["item1Get"]){
 				GameScript.ObjectMoveIn(GO_detail1["room3detail1_hammer"]);
 			}
 			else{
@@ -327,7 +327,7 @@ public class Room3 : MonoBehaviour {
 		}
 		
 		// 窓
-		if(! (bool)Globals.flags["item4Get"]){
+		if(!Globals.flags["item4Get"]){
 			GameScript.ObjectMoveIn(GO_detail2["room3detail2_fish_bait"]);
 		}
 		else{
@@ -335,7 +335,7 @@ public class Room3 : MonoBehaviour {
 		}
 		
 		// 左の壷
-		if(!(bool)Globals.flags["vaseTap_Left"]){
+		if(!Globals.flags["vaseTap_Left"]){
 			GameScript.ObjectMoveIn(GO_detail2["room3detail2_vase_left1"]);
 			GameScript.ObjectMoveOut(GO_detail2["room3detail2_vase_left2"]);
 		}
@@ -345,7 +345,7 @@ public class Room3 : MonoBehaviour {
 		}
 		
 		// 右の壷
-		if(!(bool)Globals.flags["vaseTap_Right"]){
+		if(!Globals.flags["vaseTap_Right"]){
 			GameScript.ObjectMoveIn(GO_detail2["room3detail2_vase_right1"]);
 			GameScript.ObjectMoveOut(GO_detail2["room3detail2_vase_right2"]);
 		}
@@ -355,7 +355,7 @@ public class Room3 : MonoBehaviour {
 		}
 		
 		// 戸棚の隙間
-		if(! (bool)Globals.flags["item8Use_Scar_3"]){
+		if(!Globals.flags["item8Use_Scar_3"]){
 			GameScript.ObjectMoveIn(GO_detail3["room3detail3_scar1"]);
 			GameScript.ObjectMoveOut(GO_detail3["room3detail3_scar2"]);
 		}
@@ -365,7 +365,7 @@ public class Room3 : MonoBehaviour {
 		}
 		
 		// 刷毛
-		if(! (bool)Globals.flags["item11Get"]){
+		if(!Globals.flags["item11Get"]){
 			GameScript.ObjectMoveIn(GO_detail5["room3detail5_brush"]);
 		}
 		else{
@@ -373,7 +373,7 @@ public class Room3 : MonoBehaviour {
 		}
 		
 		// 戸棚
-		if(! (bool)Globals.flags["item8Use_Cover"]){
+		if(!Globals.flags["item8Use_Cover"]){
 			GameScript.ObjectMoveIn(GO_detail6["room3detail6_cover"]);
 		}
 		else{
@@ -381,7 +381,7 @@ public class Room3 : MonoBehaviour {
 		}
 		// In the carpet close-up, quest2 shows while unsolved and quest3 after solving until the
 		// basket is opened; quest1 is always hidden. The lid shows until basketOpen.
-		if(! (bool)Globals.flags["R3_PanelQuestClear"]){
+		if(!Globals.flags["R3_PanelQuestClear"]){
 			GameScript.ObjectMoveOut(GO_detail6["room3detail6_quest1"]);
 			GameScript.ObjectMoveIn(GO_detail6["room3detail6_quest2"]);
 			GameScript.ObjectMoveOut(GO_detail6["room3detail6_quest3"]);
@@ -390,7 +390,7 @@ public class Room3 : MonoBehaviour {
 		else{
 			GameScript.ObjectMoveOut(GO_detail6["room3detail6_quest1"]);
 			GameScript.ObjectMoveOut(GO_detail6["room3detail6_quest2"]);
-			if(! (bool)Globals.flags["basketOpen"]){
+			if(!Globals.flags["basketOpen"]){
 				GameScript.ObjectMoveIn(GO_detail6["room3detail6_quest3"]);
 				GameScript.ObjectMoveIn(GO_detail6["room3detail6_basket_lid"]);
 			}
@@ -399,7 +399,7 @@ public class Room3 : MonoBehaviour {
 				GameScript.ObjectMoveOut(GO_detail6["room3detail6_basket_lid"]);
 			}
 		}
-		if(! (bool)Globals.flags["buttonPush"]){
+		if(!Globals.flags["buttonPush"]){
 			GameScript.ObjectMoveIn(GO_detail6["room3detail6_button1"]);
 			GameScript.ObjectMoveOut(GO_detail6["room3detail6_button2"]);
 		}
@@ -409,7 +409,7 @@ public class Room3 : MonoBehaviour {
 		}
 		
 		// 戸棚(謎解き)
-		if(! (bool)Globals.flags["item8Use_Cover"]){
+		if(!Globals.flags["item8Use_Cover"]){
 			GameScript.ObjectMoveIn(GO_detail7["room3detail7_cover"]);
 		}
 		else{
@@ -417,7 +417,7 @@ public class Room3 : MonoBehaviour {
 		}
 		// answer_after is the tap target that leads from the solved puzzle into the opened basket
 		// view, so it only shows once solved.
-		if(! (bool)Globals.flags["R3_PanelQuestClear"]){
+		if(!Globals.flags["R3_PanelQuestClear"]){
 			GameScript.ObjectMoveOut(GO_detail7["answer_after"]);
 		}
 		else{
@@ -425,7 +425,7 @@ public class Room3 : MonoBehaviour {
 		}
 		
 		// ボタン
-		if(! (bool)Globals.flags["buttonPush"]){
+		if(!Globals.flags["buttonPush"]){
 			GameScript.ObjectMoveIn(GO_detail8["room3detail8_button1"]);
 			GameScript.ObjectMoveOut(GO_detail8["room3detail8_button2"]);
 		}
@@ -480,7 +480,7 @@ public class Room3 : MonoBehaviour {
 	public static void OnClickDetail_HammerGet(){
 		// A full inventory blocks pickup, and in that case no flag is set, so the item stays in
 		// place for a later try.
-		if(!(bool)Globals.flags["itemAll"]){
+		if(!Globals.flags["itemAll"]){
 			GameScript.GetItem(1);
 			Globals.flags["item1Get"] = true;
 			ChangeImagesByFlag();
@@ -493,7 +493,7 @@ public class Room3 : MonoBehaviour {
 				);
 			// Each item pickup adds 1 to the completion percentage; the button adds 10 and the
 			// puzzle 6.
-			Globals.count["parcentage"] = (int)Globals.count["parcentage"] + 1;
+			Globals.count["parcentage"] = Globals.count["parcentage"] + 1;
 			GameScript.ParcentageImage();
 		}
 		else{
@@ -504,7 +504,7 @@ public class Room3 : MonoBehaviour {
 	}
 	
 	public static void OnClickDetail_FishBaitGet () {
-		if(!(bool)Globals.flags["itemAll"]){
+		if(!Globals.flags["itemAll"]){
 			GameScript.GetItem(4);
 			Globals.flags["item4Get"] = true;
 			ChangeImagesByFlag();
@@ -515,7 +515,7 @@ public class Room3 : MonoBehaviour {
 				"text 金魚の餌みっけ@ charlotte_warai",
 				"changeimagesbyflag()"
 				);
-			Globals.count["parcentage"] = (int)Globals.count["parcentage"] + 1;
+			Globals.count["parcentage"] = Globals.count["parcentage"] + 1;
 			GameScript.ParcentageImage();
 		}
 		else{
@@ -530,7 +530,7 @@ public class Room3 : MonoBehaviour {
 	/// general one.
 	/// </summary>
 	public static void OnClickDetail_ScissorsUse_Cover(){
-		if((int)Globals.selectedItem == 8){
+		if(Globals.selectedItem == 8){
 			Globals.flags["item8Use_Cover"] = true;
 			ChangeImagesByFlag();
 			Sound.PlaySE("Sound/cutting");
@@ -539,7 +539,7 @@ public class Room3 : MonoBehaviour {
 				);
 			dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "5");
 		}
-		else if((int)Globals.selectedItem == 2){
+		else if(Globals.selectedItem == 2){
 			GameScript.StartEventMode(
 				"text これじゃあ、切れないみたい…@ charlotte_komari"
 				);
@@ -561,7 +561,7 @@ public class Room3 : MonoBehaviour {
 		GameScript.StartEventMode(
 			"text ポチっと@ charlotte_warai"
 			);
-		Globals.count["parcentage"] = (int)Globals.count["parcentage"] + 10;
+		Globals.count["parcentage"] = Globals.count["parcentage"] + 10;
 		GameScript.ParcentageImage();
 	}
 	/// <summary>
@@ -569,7 +569,7 @@ public class Room3 : MonoBehaviour {
 	/// door open the close-up.
 	/// </summary>
 	public static void OnClickDetail_KeyUse(){
-		if((int)Globals.selectedItem == 10){
+		if(Globals.selectedItem == 10){
 			GameScript.LostItem(10);
 			Globals.flags["item10Use"] = true;
 			ChangeImagesByFlag();
@@ -577,7 +577,7 @@ public class Room3 : MonoBehaviour {
 			GameScript.StartEventMode(
 				"text 開きました@ charlotte_warai"
 				);
-			Globals.count["parcentage"] = (int)Globals.count["parcentage"] + 1;
+			Globals.count["parcentage"] = Globals.count["parcentage"] + 1;
 			GameScript.ParcentageImage();
 		}
 		else{
@@ -587,7 +587,7 @@ public class Room3 : MonoBehaviour {
 		}
 	}
 	public static void OnClickDetail_BrushGet(){
-		if(!(bool)Globals.flags["itemAll"]){
+		if(!Globals.flags["itemAll"]){
 			GameScript.GetItem(11);
 			Globals.flags["item11Get"] = true;
 			ChangeImagesByFlag();
@@ -598,7 +598,7 @@ public class Room3 : MonoBehaviour {
 				"text 筆を手に入れました@ charlotte_hohoemi",
 				"changeimagesbyflag()"
 				);
-			Globals.count["parcentage"] = (int)Globals.count["parcentage"] + 1;
+			Globals.count["parcentage"] = Globals.count["parcentage"] + 1;
 			GameScript.ParcentageImage();
 		}
 		else{
@@ -613,11 +613,11 @@ public class Room3 : MonoBehaviour {
 	/// vaseTap_Left, and the line plays only when it turns on. The right vase works the same way.
 	/// </summary>
 	public static void OnClickDetail_VaseTap_Left(){
-		if((int)Globals.selectedItem == 1){
+		if(Globals.selectedItem == 1){
 			GameScript.StartEventMode(
 				"text あれっ！割れない@ charlotte_naki");
 		}
-		else if((!(bool)Globals.flags["vaseTap_Left"])){
+		else if(!Globals.flags["vaseTap_Left"]){
 			Globals.flags["vaseTap_Left"] = true;
 			ChangeImagesByFlag();
 			GameScript.StartEventMode(
@@ -629,11 +629,11 @@ public class Room3 : MonoBehaviour {
 		}
 	}
 	public static void OnClickDetail_VaseTap_Right(){
-		if((int)Globals.selectedItem == 1){
+		if(Globals.selectedItem == 1){
 			GameScript.StartEventMode(
 				"text あれっ！割れない@ charlotte_naki");
 		}
-		else if((!(bool)Globals.flags["vaseTap_Right"])){
+		else if(!Globals.flags["vaseTap_Right"]){
 			Globals.flags["vaseTap_Right"] = true;
 			ChangeImagesByFlag();
 			GameScript.StartEventMode(
@@ -649,7 +649,7 @@ public class Room3 : MonoBehaviour {
 	/// 2, the empty gap, shows in its place.
 	/// </summary>
 	public static void OnClickDetail_ScissorsUse(){
-		if((int)Globals.selectedItem == 8){
+		if(Globals.selectedItem == 8){
 			Globals.flags["item8Use_Scar_3"] = true;
 			ChangeImagesByFlag();
 			Sound.PlaySE("Sound/cutting");
@@ -668,7 +668,7 @@ public class Room3 : MonoBehaviour {
 	public static void R3_PanelQuestResetPanel(){
 		// While unsolved, the panels reset to 1,1,1; once solved, they are forced to the answer
 		// 6,3,7 so the puzzle view shows the solution.
-		if(!(bool)Globals.flags["R3_PanelQuestClear"]){
+		if(!Globals.flags["R3_PanelQuestClear"]){
 			panel[1] = 1;
 			panel[2] = 1;
 			panel[3] = 1;
@@ -683,11 +683,11 @@ public class Room3 : MonoBehaviour {
 	}
 	
 	public static void R3_PanelQuestClickPanel(int panelNumber){
-		if(!(bool)Globals.flags["R3_PanelQuestClear"]){
+		if(!Globals.flags["R3_PanelQuestClear"]){
 			// Each tap steps the panel up by one and wraps 7 back to 1, so seven taps bring a
 			// panel back to its start.
 			panel[panelNumber]++;
-			if((int)panel[panelNumber] > 7){
+			if(panel[panelNumber] > 7){
 				panel[panelNumber] = 1;
 			}
 			R3_PanelQuestSetPanelImage();
@@ -708,9 +708,9 @@ public class Room3 : MonoBehaviour {
 	/// rather than keeping the guess.
 	/// </summary>
 	public static void R3_PanelQuestClearJudge(){
-		if((int)panel[1] == 6 &&
-			(int)panel[2] == 3 &&
-			(int)panel[3] == 7
+		if(panel[1] == 6 &&
+			panel[2] == 3 &&
+			panel[3] == 7
 			){
 			// The flag must be set before the refresh so the solved sprites and answer_after
 			// appear at once. The 6 points and the analytics event fire only here, and the OK
@@ -721,7 +721,7 @@ public class Room3 : MonoBehaviour {
 			GameScript.StartEventMode(
 				"text 正解みたいです♪@ charlotte_warai"
 				);
-			Globals.count["parcentage"] = (int)Globals.count["parcentage"] + 6;
+			Globals.count["parcentage"] = Globals.count["parcentage"] + 6;
 			GameScript.ParcentageImage();
 			dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "clear", "6");
 		}
