@@ -18,12 +18,12 @@ public class Room7 : MonoBehaviour
 	/// Indices 1 to 9 hold the toggle grid as 0 (off) or 1 (on). Index 0 is never read, so the size
 	/// is 10.
 	/// </summary>
-	public static int[] bamboo_panel = new int[(10)];
+	public static int[] bamboo_panel = new int[10];
 	/// <summary>
 	/// Indices 1 to 4 hold the four lock digits, each from 0 to 9. Index 0 is never read, so the
 	/// size is 5.
 	/// </summary>
-	public static int[] panel = new int[(5)];
+	public static int[] panel = new int[5];
 	public static void Initialize()
 	{
 		detailLayout1 = Control.subLayouts ["Room7Detail1"];
@@ -635,7 +635,7 @@ public class Room7 : MonoBehaviour
 			// The sprite name is the panel number followed by its 0/1 state. For example, panel 3
 			// switched on gives "room7detail2_panel31", and panel 3 switched off gives
 			// "room7detail2_panel30".
-			ImageUtils.ChangeSprite (GO_detail2 [("panel" + i)], ("room7detail2_panel" + i + bamboo_panel [i]));
+			ImageUtils.ChangeSprite (GO_detail2 ["panel" + i], "room7detail2_panel" + i + bamboo_panel [i]);
 		}
 	}
 
@@ -708,10 +708,10 @@ public class Room7 : MonoBehaviour
 	{
 		// The sprite name ends in the digit shown, from 0 to 9. A value of 5 selects
 		// "room7detail4_number5".
-		ImageUtils.ChangeSprite (GO_detail4 ["number1"], ("room7detail4_number" + panel [1]));
-		ImageUtils.ChangeSprite (GO_detail4 ["number2"], ("room7detail4_number" + panel [2]));
-		ImageUtils.ChangeSprite (GO_detail4 ["number3"], ("room7detail4_number" + panel [3]));
-		ImageUtils.ChangeSprite (GO_detail4 ["number4"], ("room7detail4_number" + panel [4]));
+		ImageUtils.ChangeSprite (GO_detail4 ["number1"], "room7detail4_number" + panel [1]);
+		ImageUtils.ChangeSprite (GO_detail4 ["number2"], "room7detail4_number" + panel [2]);
+		ImageUtils.ChangeSprite (GO_detail4 ["number3"], "room7detail4_number" + panel [3]);
+		ImageUtils.ChangeSprite (GO_detail4 ["number4"], "room7detail4_number" + panel [4]);
 	}
 
 	public static void R7_PanelQuestClearJudge()
