@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using com.dornetro.unityLibraries.LS;
 
@@ -7,7 +8,7 @@ using com.dornetro.unityLibraries.LS;
 /// </summary>
 public class Hint {
 	
-	public static System.Collections.Generic.Dictionary<string, GameObject> GO = new System.Collections.Generic.Dictionary<string, GameObject>();
+	public static Dictionary<string, GameObject> GO = new Dictionary<string, GameObject>();
 	
 	public static void Initialize() {
 		GO = GameObjectUtils.FindAllChildrenGameObject(Control.subLayouts["Hint"]);

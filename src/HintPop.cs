@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 using com.dornetro.unityLibraries.LS;
 
 /// <summary>
@@ -9,7 +10,7 @@ using com.dornetro.unityLibraries.LS;
 public class HintPop {
 
 	private static LinkBlastPointServerUtils pointUtils = LinkBlastPointServerUtils.GetInstance();
-	public static System.Collections.Generic.Dictionary<string, GameObject> GO = new System.Collections.Generic.Dictionary<string, GameObject>();
+	public static Dictionary<string, GameObject> GO = new Dictionary<string, GameObject>();
 
 	private static int coinCount_private = 0;
 	/// <summary>
